@@ -57,6 +57,7 @@ namespace Fenratra.Cipher
                         connectionString = "Data Source='" + dbPath + "CipherDB.sdf'; Password ='" + dbPWD + "'";
                         break;
                     }
+                case "Unix":
                 case "Win32NT":
                     {
                         connectionString = ("Data Source = CipherDB.sdf; Password=" + dbPWD);
