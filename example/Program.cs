@@ -1,8 +1,10 @@
 using System;
 using System.Data.SqlServerCe;
+using System.Drawing;
 using System.IO;
 using System.Security.AccessControl;
 using Fenratra.Cipher;
+using Fenratra.Cipher.Resource;
 using Fenratra.Permissions;
 
 namespace Example
@@ -43,6 +45,11 @@ namespace Example
             SqlDB.CompactDatabase();
             SqlDB.RepairDatabase();
             Console.WriteLine("ShrinkDatabase, CompactDatabase, RepairDatabase: done");
+
+            Console.WriteLine("Config.GetConfigString(\"ProductName\"): " + Config.GetConfigString("ProductName"));
+            Console.WriteLine("Config.GetExceptionString(\"GetCards_FatalError\"): " + Config.GetExceptionString("GetCards_FatalError"));
+            Image logo = (Image)Config.GetImage("Logo");
+            Console.WriteLine("Config.GetImage(\"Logo\"): " + logo.GetType() + " " + logo.Width + "x" + logo.Height);
 
             File.WriteAllText("permissions.txt", "example");
             Try("SetFileSecurity, current user, add", () => FilePermissions.SetFileSecurity("permissions.txt",
