@@ -94,9 +94,9 @@ namespace System.Data.SqlServerCe
 
     public sealed class SqlCeEngine
     {
-        private readonly string dataSource;
+        private readonly string connectionString;
 
-        public SqlCeEngine(string connectionString) { dataSource = SqlCeConnection.DataSource(connectionString); }
+        public SqlCeEngine(string connectionString) { this.connectionString = connectionString; }
 
         // SQLite's VACUUM rebuilds the file without its free pages: the nearest to both
         // Shrink and Compact. A destination (a connection string) gets the rebuilt copy instead.
@@ -121,8 +121,8 @@ namespace System.Data.SqlServerCe
 
         private object Run(string sql, string path = null)
         {
-            using (SqliteConnection cnn = new SqliteConnection("Data Source=" + dataSource))
-            using (SqliteCommand cmd = new SqliteCommand(sql, cnn))
+            using (SqlCeConnection cnn = new SqlCeConnection(connectionString))
+            using (SqliteCommand cmd = new SqliteCommand(sql, cnn.Inner))
             {
                 cmd.Parameters.AddWithValue("@p1", path);
                 cnn.Open();
