@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using Fenratra.Cipher;
 using Xunit;
 
@@ -20,7 +22,8 @@ namespace Security.Tests
             using (SqlCeConnection cnn = new SqlCeConnection("Data Source = CipherDB.sdf"))
             {
                 cnn.Open();
-                new SqlCeCommand(File.ReadAllText("CipherDB.sql"), cnn).ExecuteNonQuery();
+                using (SqlCeCommand cmd = new SqlCeCommand(File.ReadAllText("CipherDB.sql"), cnn))
+                    cmd.ExecuteNonQuery();
             }
         }
 
@@ -37,6 +40,23 @@ namespace Security.Tests
                 values.Add(rdr[column].ToString());
             rdr.Close();
             return values;
+        }
+
+        [DllImport("libc")]
+        private static extern IntPtr readlink(string path, byte[] buffer, IntPtr size);
+
+        // Counts the files this process holds open on CipherDB.sdf, from Linux's /proc.
+        private static int OpenDatabaseFiles()
+        {
+            int count = 0;
+            byte[] target = new byte[4096];
+            foreach (string fd in Directory.GetFiles("/proc/self/fd"))
+            {
+                int length = (int)readlink(fd, target, (IntPtr)target.Length);
+                if (length > 0 && Encoding.UTF8.GetString(target, 0, length).EndsWith("CipherDB.sdf"))
+                    count++;
+            }
+            return count;
         }
 
         [Fact]
@@ -81,6 +101,8 @@ namespace Security.Tests
         public void ModifyCardInsertsThenUpdates()
         {
             Assert.Equal(1, Save("Personal", "Bank", 1, "old"));
+            // Looking up the new card's ID finds no row: that must not leave a connection open.
+            Assert.Equal(0, OpenDatabaseFiles());
             Assert.Equal(1, Save("Personal", "Bank", 0, "new"));
 
             Assert.Equal(new[] { "False" }, Read(Card.GetCards("Personal", false), "IsFavorite"));

@@ -249,10 +249,9 @@ namespace Fenratra.Cipher
                 parm.Value = cardName;
                 cmd.Parameters.Add(parm);
 
-                // ExecuteScalar returns null when no row matches. Unboxing null to int throws
-                // NullReferenceException, which the handler below turns into 0. If several rows
+                // ExecuteScalar returns null when no row matches, which gives 0. If several rows
                 // match, the first value returned is used.
-                cardId = (int)cmd.ExecuteScalar();
+                cardId = (int)(cmd.ExecuteScalar() ?? 0);
                 
                 cmd.Dispose();
                 cnn.Close();
