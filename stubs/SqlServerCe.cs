@@ -92,7 +92,7 @@ namespace System.Data.SqlServerCe
         RecoverCorruptedRows
     }
 
-    public sealed class SqlCeEngine
+    public sealed class SqlCeEngine : IDisposable
     {
         private readonly string connectionString;
 
@@ -118,6 +118,9 @@ namespace System.Data.SqlServerCe
             Run("REINDEX");
             Compact(destination);
         }
+
+        // Each call opens and closes its own connection, so nothing is held between calls.
+        public void Dispose() { }
 
         private object Run(string sql, string path = null)
         {

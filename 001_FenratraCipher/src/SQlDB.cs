@@ -22,23 +22,24 @@ namespace Fenratra.Cipher
 
         public static void ShrinkDatabase()
         {
-            SqlCeEngine engine = new SqlCeEngine(GetConnectionString());
-            engine.Shrink();
+            using (SqlCeEngine engine = new SqlCeEngine(GetConnectionString()))
+                engine.Shrink();
         }
 
         public static void CompactDatabase()
         {
-            SqlCeEngine engine = new SqlCeEngine(GetConnectionString());
-            engine.Compact(null);
+            using (SqlCeEngine engine = new SqlCeEngine(GetConnectionString()))
+                engine.Compact(null);
  
          }
 
         public static void RepairDatabase()
          {
-            SqlCeEngine engine = new SqlCeEngine(GetConnectionString());
-            
-            if(!engine.Verify())
-                engine.Repair(null, RepairOption.RecoverCorruptedRows);
+            using (SqlCeEngine engine = new SqlCeEngine(GetConnectionString()))
+            {
+                if(!engine.Verify())
+                    engine.Repair(null, RepairOption.RecoverCorruptedRows);
+            }
 
         }
 
