@@ -16,8 +16,9 @@ namespace Fenratra.Permissions
 
         public static void SetFileSecurity(string fileName, FileSystemRights rights, AccessControlType controlType, AccessType accessType)
         {
-            var identity = WindowsIdentity.GetCurrent();
-            var sid = identity.User;
+            SecurityIdentifier sid;
+            using (var identity = WindowsIdentity.GetCurrent())
+                sid = identity.User;
             var fileSecurity = File.GetAccessControl(fileName);
 
             switch (accessType)
