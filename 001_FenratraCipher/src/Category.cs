@@ -34,17 +34,12 @@ namespace Fenratra.Cipher
                 parm.Value = categoryName;
                 cmd.Parameters.Add(parm);
 
-                // ExecuteScalar returns null when no row matches.
-                object id = cmd.ExecuteScalar();
+                // ExecuteScalar returns null when no row matches, which gives 0.
+                categoryId = (int)(cmd.ExecuteScalar() ?? 0);
 
                 cmd.Dispose();
                 cnn.Close();
                 cnn.Dispose();
-
-                if (id != null)
-                {
-                    categoryId = (int)id;
-                }
 
                 return categoryId;
             }
