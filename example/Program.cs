@@ -18,7 +18,8 @@ namespace Example
             using (SqlCeConnection cnn = new SqlCeConnection("Data Source = CipherDB.sdf"))
             {
                 cnn.Open();
-                new SqlCeCommand(File.ReadAllText("CipherDB.sql"), cnn).ExecuteNonQuery();
+                using (SqlCeCommand cmd = new SqlCeCommand(File.ReadAllText("CipherDB.sql"), cnn))
+                    cmd.ExecuteNonQuery();
             }
 
             Console.WriteLine("ModifyCard Personal/Bank (insert): " + Card.ModifyCard("Personal", "Bank", 1, 2, 1,
