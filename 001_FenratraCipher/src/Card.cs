@@ -437,7 +437,7 @@ namespace Fenratra.Cipher
                 parm.Value = cardId;
                 cmd.Parameters.Add(parm);
 
-                iAffected = (int)cmd.ExecuteNonQuery();
+                iAffected = cmd.ExecuteNonQuery();
 
                 cmd.Dispose();
                 cnn.Close();
@@ -591,7 +591,7 @@ namespace Fenratra.Cipher
                 parm.Value = cardId;
                 cmd.Parameters.Add(parm);
 
-                iAffected = (int)cmd.ExecuteNonQuery();
+                iAffected = cmd.ExecuteNonQuery();
 
                 cmd.Dispose();
                 cnn.Close();
@@ -674,7 +674,7 @@ namespace Fenratra.Cipher
 
                 // No new ID is read back here. InsertCardDetail finds the new card again by
                 // category and name, so that pair must be unique for the lookup to hit this row.
-                iAffected = (int)cmd.ExecuteNonQuery();
+                iAffected = cmd.ExecuteNonQuery();
 
                 cmd.Dispose();
                 cnn.Close();
@@ -844,7 +844,7 @@ namespace Fenratra.Cipher
                 parm.Value = note;
                 cmd.Parameters.Add(parm);
 
-                iAffected = (int)cmd.ExecuteNonQuery();
+                iAffected = cmd.ExecuteNonQuery();
 
                 cmd.Dispose();
                 cnn.Close();
@@ -889,7 +889,7 @@ namespace Fenratra.Cipher
                 parm.Value = cardId;
                 cmd.Parameters.Add(parm);
 
-                iAffected = (int)cmd.ExecuteNonQuery();
+                iAffected = cmd.ExecuteNonQuery();
 
                 cmd.Dispose();
                 cnn.Close();
@@ -929,7 +929,7 @@ namespace Fenratra.Cipher
                 parm.Value = cardId;
                 cmd.Parameters.Add(parm);
 
-                iAffected = (int)cmd.ExecuteNonQuery();
+                iAffected = cmd.ExecuteNonQuery();
 
                 cmd.Dispose();
                 cnn.Close();
