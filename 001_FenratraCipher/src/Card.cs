@@ -20,7 +20,6 @@ namespace Fenratra.Cipher
             string strSQL;
             SqlCeCommand cmd;
             SqlCeParameter parm;
-            SqlCeDataReader rdr;
 
             try
             {
@@ -59,9 +58,7 @@ namespace Fenratra.Cipher
                     parm.Value = true;
                     cmd.Parameters.Add(parm);
                 
-                    rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                
-                    return rdr;
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 }
                 else
                 {
@@ -83,9 +80,7 @@ namespace Fenratra.Cipher
                     parm.Value = categoryName;
                     cmd.Parameters.Add(parm);
 
-                    rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-                    return rdr;
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 }
             }
             catch (Exception)
@@ -107,7 +102,6 @@ namespace Fenratra.Cipher
             string strSQL;
             SqlCeCommand cmd;
             SqlCeParameter parm;
-            SqlCeDataReader rdr;
 
             try
             {
@@ -139,9 +133,7 @@ namespace Fenratra.Cipher
                     parm.Value = "%" + searchCard + "%";
                     cmd.Parameters.Add(parm);
 
-                    rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-                    return rdr;
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception)
             {
@@ -167,7 +159,6 @@ namespace Fenratra.Cipher
                 string strSQL;
                 SqlCeCommand cmd;
                 SqlCeParameter parm;
-                SqlCeDataReader rdr;
 
                 strSQL = "SELECT Cards.CardName, Cards.ImageIndex, Cards.ImageCategoryID, Cards.IsFavorite, ";
                 strSQL += "CardDetail.WebLink, CardDetail.Label1, CardDetail.Value1, CardDetail.Label2, ";
@@ -199,9 +190,7 @@ namespace Fenratra.Cipher
                 cmd.Parameters.Add(parm);
 
                 // The caller owns the returned reader and must close it to release the connection.
-                rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-                return rdr;
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception)
             {

@@ -72,8 +72,7 @@ namespace Fenratra.Cipher
           private static string DecryptPassword() 
         {
             Fenratra.Security.EncryptDecryptPWD c = new Fenratra.Security.EncryptDecryptPWD();
-            string pass = c.Decrypt("");
-            return pass;
+            return c.Decrypt("");
         }
 
          
